@@ -5,9 +5,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
-using Microsoft.Windows.Controls;
-using DataGrid = Microsoft.Windows.Controls.DataGrid;
-using DataGridSelectionUnit = Microsoft.Windows.Controls.DataGridSelectionUnit;
 
 namespace Lss.UI.Common.Controls
 {
