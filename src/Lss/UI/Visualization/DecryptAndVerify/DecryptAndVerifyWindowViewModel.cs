@@ -172,7 +172,7 @@ namespace Lss.UI.Visualization.DecryptAndVerify
         /// </summary>
         private void InitCommands()
         {
-            DecryptAndVerifyCommand = new Command(x => VerifyCertificateAndGrantAccess());
+            DecryptAndVerifyCommand = new Command(x => CertificateInfo != null, x => VerifyCertificateAndGrantAccess());
             CancelCommand = new Command(x => operationAccessor.DenyAccess());
         }
 

@@ -157,7 +157,7 @@ namespace Lss.UI.Visualization.Encrypting
         private void InitCommands()
         {
             CancelCommand = new Command(x => this.operationAccessor.DenyAccess());
-            DecryptCommand = new Command(x => VerifyCertificateAndGrantAccess());
+            DecryptCommand = new Command(x => CertificateInfo != null, x => VerifyCertificateAndGrantAccess());
         }
 
         /// <summary>
