@@ -138,8 +138,7 @@ namespace Lss.UI.Visualization.CertificateRequestMessaging
     }
 
     /// <summary>
-    /// Computed. Only ShowDetailsInfo's setter raises its change; setting
-    /// hasNoDefaultCryptoProvider raises none.
+    /// Computed. ShowDetailsInfo's setter and SetSelectedCryptoProvider raise its change.
     /// </summary>
     public bool ShowCryptoProviderSelection
     {
@@ -204,8 +203,7 @@ namespace Lss.UI.Visualization.CertificateRequestMessaging
       privateKeyContainerName = certificateRequestInitialData.PrivateKeyContainerName;
 
       var providers = cryptoProviderInformer.GetAll();
-      // Assigns the field directly, so no CryptoProviders change is raised and a view bound
-      // earlier keeps the old empty collection.
+      // Assigns through the property, so a view bound earlier gets the new collection.
       FillCryptoProviders(providers);
       SetSelectedCryptoProvider(providers, certificateRequestInitialData.CryptoProvider.ToOption());
     }
@@ -236,7 +234,7 @@ namespace Lss.UI.Visualization.CertificateRequestMessaging
 
     private void FillCryptoProviders(IList<ICryptoProvider> providers)
     {
-      cryptoProviders = new ObservableCollection<ICryptoProvider>(providers);
+      CryptoProviders = new ObservableCollection<ICryptoProvider>(providers);
     }
 
     private void InitializeCommands()
@@ -250,6 +248,7 @@ namespace Lss.UI.Visualization.CertificateRequestMessaging
     {
       // An empty option means the request named no provider.
       hasNoDefaultCryptoProvider = cryptoProvider.HasNoValue;
+      Notify(() => ShowCryptoProviderSelection);
       // Matches by Equals against the loaded list so the selection is an instance from
       // CryptoProviders. If nothing matches the result is null, the setter returns early because
       // the selection is already null, and Create stays disabled.
