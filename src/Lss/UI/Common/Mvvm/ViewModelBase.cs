@@ -24,8 +24,7 @@ namespace Lss.UI.Common.Mvvm
 
     protected void Notify<T>(Expression<Func<T>> action)
     {
-      var propertyName = GetPropertyName(action);
-      Notify(propertyName);
+      Notify(GetPropertyName(action));
     }
 
     private static string GetPropertyName<T>(Expression<Func<T>> action)
@@ -33,9 +32,7 @@ namespace Lss.UI.Common.Mvvm
       // The cast requires the lambda body to be a member access such as () => CommonName; any
       // other body throws InvalidCastException.
       var expression = (MemberExpression) action.Body;
-      var property = expression.Member.Name;
-
-      return property;
+      return expression.Member.Name;
     }
 
     private void Notify(string propertyName)
@@ -46,9 +43,7 @@ namespace Lss.UI.Common.Mvvm
         return;
       }
 
-      var e = new PropertyChangedEventArgs(propertyName);
-
-      PropertyChanged(this, e);
+      PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
     }
   }
 }

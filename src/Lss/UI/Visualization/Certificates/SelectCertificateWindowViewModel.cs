@@ -132,8 +132,7 @@ namespace Lss.UI.Visualization.Certificates
 
     private void SetDefaultCertificate()
     {
-      X509Certificate2 cert = GetSelectedCertificate();
-      appSettings.DefaultCertificate = cert;
+      appSettings.DefaultCertificate = GetSelectedCertificate();
     }
   }
 }

@@ -199,8 +199,7 @@ namespace Lss.UI.Visualization.DecryptAndVerify
         /// </summary>
         private void VerifyCertificateAndGrantAccess()
         {
-            var certificateIsOk = VerifyCertificate();
-            if (!certificateIsOk)
+            if (!VerifyCertificate())
             {
                 return;
             }

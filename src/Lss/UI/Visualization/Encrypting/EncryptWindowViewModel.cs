@@ -151,8 +151,7 @@ namespace Lss.UI.Visualization.Encrypting
         /// </summary>
         private void VerifyCertificateAndGrantAccess()
         {
-            var certificateIsOk = VerifyCertificates();
-            if (!certificateIsOk)
+            if (!VerifyCertificates())
             {
                 return;
             }
