@@ -49,35 +49,33 @@ namespace Lss.UI.Visualization.Signing.Views
 
         protected override void FillDesignTimeData()
         {
-            var cert1 = new SignatureRowViewModel
+            Signs = new List<SignatureRowViewModel>
             {
-                CertCommonName = "Sidorov Sidor",
-                IsCertValid = true,
-                IsSignValid = true
+                new SignatureRowViewModel
+                {
+                    CertCommonName = "Sidorov Sidor",
+                    IsCertValid = true,
+                    IsSignValid = true
+                },
+                new SignatureRowViewModel
+                {
+                    CertCommonName = "Olegov Oleg",
+                    IsCertValid = true,
+                    IsSignValid = true
+                },
+                new SignatureRowViewModel
+                {
+                    CertCommonName = "Ivanov Ivan",
+                    IsCertValid = true,
+                    IsSignValid = false
+                },
+                new SignatureRowViewModel
+                {
+                    CertCommonName = "Petrov Petr",
+                    IsCertValid = true,
+                    IsSignValid = false
+                }
             };
-
-            var cert2 = new SignatureRowViewModel
-            {
-                CertCommonName = "Olegov Oleg",
-                IsCertValid = true,
-                IsSignValid = true
-            };
-
-            var cert3 = new SignatureRowViewModel
-            {
-                CertCommonName = "Ivanov Ivan",
-                IsCertValid = true,
-                IsSignValid = false
-            };
-
-            var cert4 = new SignatureRowViewModel
-            {
-                CertCommonName = "Petrov Petr",
-                IsCertValid = true,
-                IsSignValid = false
-            };
-
-            Signs = new List<SignatureRowViewModel> { cert1, cert2, cert3, cert4 };
         }
     }
 }
