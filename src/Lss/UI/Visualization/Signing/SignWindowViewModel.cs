@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Security.Cryptography.X509Certificates;
 using System.Windows;
 using Lantevan.Lss.Logic;
@@ -28,7 +29,7 @@ namespace Lss.UI.Visualization.Signing
             certificateInfo = new CertificateInfoViewModel(Headers.SignCertificate);
             signatures = new SignaturesGridViewModel
             {
-                Signs = new System.Collections.Generic.List<SignatureRowViewModel> { },
+                Signs = new List<SignatureRowViewModel>(),
             };
         }
 
