@@ -82,7 +82,7 @@ namespace Lss.UI.Visualization.RequestSourceAuthorization
         /// <summary>
         /// Предоставить авторизацию.
         /// </summary>
-        public Command GrantAccessCommnd { get; private set; }
+        public Command GrantAccessCommand { get; private set; }
 
         /// <summary>
         /// Запомнить выбор пользователя для этого сайта.
@@ -134,7 +134,7 @@ namespace Lss.UI.Visualization.RequestSourceAuthorization
         /// </summary>
         private void InitCommands()
         {
-            GrantAccessCommnd = new Command(x => operationAccessor.GrantAccess());
+            GrantAccessCommand = new Command(x => operationAccessor.GrantAccess());
             DenyAccessCommand = new Command(x => operationAccessor.DenyAccess());
         }
 
